@@ -28,6 +28,7 @@ public class PlayerScript : MonoBehaviour
         rig = gameObject.GetComponent<Rigidbody2D>();
         
         sprite = GetComponent<SpriteRenderer>();
+        animator = GetComponent<Animator>();
         ui = GameObject.Find("GameManager").GetComponent<UIManager>();
 
         layerMask = LayerMask.GetMask("Floor");
@@ -36,6 +37,10 @@ public class PlayerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        input = Input.GetAxisRaw("Horizontal");
+        rig.velocity = new Vector2(input * moveSpeed, rig.velocity.y);
+        Flip(input);
+        Animation(input);
     }
 
     void Flip(float input)

@@ -8,6 +8,6 @@ public class Savepoint : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
-            collision.GetComponent<Player>().SavePosition();
+            collision.GetComponent<PlayerScript>().SavePosition();
     }
 }

@@ -11,9 +11,8 @@ public class StraightBulletScript : MonoBehaviour
     void Start()
     {
         rig = GetComponent<Rigidbody2D>();
-        // The force is moveSpeed squared times the first frame's deltaTime. For example, 7 × 7 ×
-        // 0.016 ≈ 0.78, so the speed depends on frame rate.
-        movement = -transform.right * Time.deltaTime * moveSpeed;
+        // One push of moveSpeed squared, whatever the frame rate.
+        movement = -transform.right * moveSpeed;
         rig.AddForce(movement * moveSpeed);
         // Removes missed bullets after 3 seconds.
         Destroy(gameObject, 3);
@@ -25,7 +24,7 @@ public class StraightBulletScript : MonoBehaviour
     {
         if(collision.gameObject.name.Equals("Player"))
         {
-            collision.GetComponent<IxmelixPlayerScript>().TakeDamage(5);
+            collision.GetComponent<PlayerScript>().TakeDamage(5);
             Debug.Log("HIT!");
             Destroy(gameObject);
 

@@ -6,6 +6,6 @@ public class Water : MonoBehaviour
     {
         // Sends the player back to the last saved position and starts the blink.
         if (collision.tag == "Player")
-            collision.GetComponent<Player>().LoadPosition();
+            collision.GetComponent<PlayerScript>().LoadPosition();
     }
 }
